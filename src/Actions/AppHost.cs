@@ -69,20 +69,17 @@ namespace Actions
         {
             get
             {
-                // One session per managed thread id, made on first access; the check is repeated
-                // under the lock so the add happens once per id.
+                // One session per managed thread id, made on first access; the map is read and
+                // added to only under the lock, as a Dictionary is not safe for concurrent use.
                 long threadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
-                if (!sessions.ContainsKey(threadId))
+                lock (this)
                 {
-                    lock (this)
+                    if (!sessions.ContainsKey(threadId))
                     {
-                        if (!sessions.ContainsKey(threadId))
-                        {
-                            sessions.Add(threadId, new DefaultSession());
-                        }
+                        sessions.Add(threadId, new DefaultSession());
                     }
+                    return sessions[threadId];
                 }
-                return sessions[threadId];
             }
         }
 
