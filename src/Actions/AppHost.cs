@@ -71,7 +71,7 @@ namespace Actions
             {
                 // One session per managed thread id, made on first access; the map is read and
                 // added to only under the lock, as a Dictionary is not safe for concurrent use.
-                long threadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                long threadId = Thread.CurrentThread.ManagedThreadId;
                 lock (this)
                 {
                     if (!sessions.ContainsKey(threadId))
